@@ -21,7 +21,7 @@ namespace Torvoza.Eip
 
     public class BandGridControl : UserControl
     {
-        private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true };
+        private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
 
         public BandGridControl()
         {
