@@ -39,7 +39,7 @@ namespace Torvoza.Plugin
         {
             // Works on a copy so renaming columns for the export leaves the grid's own table and
             // headers untouched.
-            DataTable copy = this.bandGridControl1.DataSource.Copy();
+            DataTable copy = this.bandGridControl1.DataSource?.Copy();
             // An empty result exports nothing, so no blank workbook is produced.
             if ((copy != null) && (copy.Rows.Count > 0))
             {
